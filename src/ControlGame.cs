@@ -121,9 +121,100 @@ public class ControlGame : MonoBehaviour {
 	}
 
 	public void save(){
+		SaveData data = new SaveData();
+		data.quality = quality;
+		data.sound = sound;
+		data.music = music;
+		data.medalNoMoreRoller = medalNoMoreRoller;
+		data.medalDiploma = medalDiploma;
+		data.medalBronceRoller = medalBronceRoller;
+		data.medalSilverRoller = medalSilverRoller;
+		data.medalGoldenRoller = medalGoldenRoller;
+		data.medalMasterRoller = medalMasterRoller;
+		data.medalFlyngCactus = medalFlyngCactus;
+		data.medalJumpingCactus = medalJumpingCactus;
+		data.medalGoodBoy = medalGoodBoy;
+		data.medalNeedHelmet = medalNeedHelmet;
+		data.medalPickle = medalPickle;
+		data.medalZombie = medalZombie;
+		data.airFigures = airFigures;
+		data.deads = deads;
+		data.gameplays = gameplays;
+
+		BinaryWriter file = new BinaryWriter(File.Create (Application.persistentDataPath + "/savedGames.gd"));
+		foreach (bool flag in new bool[]{data.quality, data.sound, data.music, data.medalNoMoreRoller, data.medalDiploma, data.medalBronceRoller, data.medalSilverRoller, data.medalGoldenRoller, data.medalMasterRoller, data.medalFlyngCactus, data.medalJumpingCactus, data.medalGoodBoy, data.medalNeedHelmet, data.medalPickle, data.medalZombie}) {
+			file.Write(flag);
+		}
+		file.Write(data.airFigures.Length);
+		foreach (int[] figure in data.airFigures) {
+			file.Write(figure.Length);
+			foreach (int limb in figure) {
+				file.Write(limb);
+			}
+		}
+		file.Write(data.deads);
+		file.Write(data.gameplays);
+		file.Close();
 	}
 
 	public void load(){
+		BinaryReader file = new BinaryReader(File.Open (Application.persistentDataPath + "/savedGames.gd", FileMode.Open));
+		SaveData data = new SaveData();
+		data.quality = file.ReadBoolean();
+		data.sound = file.ReadBoolean();
+		data.music = file.ReadBoolean();
+		data.medalNoMoreRoller = file.ReadBoolean();
+		data.medalDiploma = file.ReadBoolean();
+		data.medalBronceRoller = file.ReadBoolean();
+		data.medalSilverRoller = file.ReadBoolean();
+		data.medalGoldenRoller = file.ReadBoolean();
+		data.medalMasterRoller = file.ReadBoolean();
+		data.medalFlyngCactus = file.ReadBoolean();
+		data.medalJumpingCactus = file.ReadBoolean();
+		data.medalGoodBoy = file.ReadBoolean();
+		data.medalNeedHelmet = file.ReadBoolean();
+		data.medalPickle = file.ReadBoolean();
+		data.medalZombie = file.ReadBoolean();
+		data.airFigures = new int[file.ReadInt32()][];
+		for (int i=0; i<data.airFigures.Length; i++) {
+			data.airFigures [i] = new int [file.ReadInt32()];
+			for (int j=0; j<data.airFigures[i].Length; j++) {
+				data.airFigures [i][j] = file.ReadInt32();
+			}
+		}
+		data.deads = file.ReadInt32();
+		data.gameplays = file.ReadInt32();
+		file.Close();
+
+		quality = data.quality;
+		sound = data.sound;
+		music = data.music;
+		medalNoMoreRoller = data.medalNoMoreRoller;
+		medalDiploma = data.medalDiploma;
+		medalBronceRoller = data.medalBronceRoller;
+		medalSilverRoller = data.medalSilverRoller;
+		medalGoldenRoller = data.medalGoldenRoller;
+		medalMasterRoller = data.medalMasterRoller;
+		medalFlyngCactus = data.medalFlyngCactus;
+		medalJumpingCactus = data.medalJumpingCactus;
+		medalGoodBoy = data.medalGoodBoy;
+		medalNeedHelmet = data.medalNeedHelmet;
+		medalPickle = data.medalPickle;
+		medalZombie = data.medalZombie;
+		airFigures = data.airFigures;
+		deads = data.deads;
+		gameplays = data.gameplays;
+
+		// The saved settings take effect as the option toggles make them.
+		if (!music) {
+			musicDisable ();
+		}
+		if (!sound) {
+			AudioListener.volume = 0;
+		}
+		if (!quality) {
+			badQuality ();
+		}
 	}
 
 	void Update() {

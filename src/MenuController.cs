@@ -245,7 +245,7 @@ public class MenuController : MonoBehaviour
 	{
 		String idLeaderboard = string.Empty;
 		
-		idLeaderboard = "LEADERBOARD_ID_PLACEHOLDER";
+		idLeaderboard = "LEADERBOARD_ID_SCORE";
 		
 		GoogleGPGS.Instance ().ShowLeaderboard(idLeaderboard);
 

@@ -235,7 +235,7 @@ public class optionsInGame : MonoBehaviour {
 
 	public void submitScore(){
 		string leaderbordID = string.Empty;
-		leaderbordID = "YOUR_LEADERBOARD_ID";
+		leaderbordID = "LEADERBOARD_ID_SCORE";
 		GoogleGPGS.Instance().ShowLeaderboard(leaderbordID);
 	}
 	/*/////////////////////////////////////
