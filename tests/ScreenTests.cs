@@ -8,12 +8,15 @@ public class ScreenTests
 	public void ProgressAndSettingsSurviveARestart()
 	{
 		string saves = HostRun.NewSaves();
-		string games = "tap Play; tap TutorialExit; tap Play; wait 9.5" + Retries(12);
-		HostRun first = new HostRun("tap Options; tap Music; tap Sound; tap OptionsBack; " + games, null, saves);
+		string play = "tap Play; tap TutorialExit; tap Play; ";
+		HostRun first = new HostRun("tap Options; tap Music; tap Sound; tap OptionsBack; " + play + "wait 9.5" + Retries(12), null, saves);
 		Assert.Contains("Good boy", first.Output);
 		Assert.Equal(1, first.Count("No more roller"));
 		Assert.DoesNotContain("Need helmet", first.Output);
-		HostRun second = new HostRun("tap Options; look; tap OptionsBack; " + games + "; look" + Retries(75), null, saves);
+		Assert.DoesNotContain("Flying cactus", first.Output);
+		// Four flying poses new to this run: the fifth new one only counts with the first run's pose kept.
+		string poses = "tap rightHand; wait 9.5; tap Retry; tap rightFoot; wait 9.5; tap Retry; tap leftFoot; wait 9.5; tap Retry; tap rightFoot; tap leftFoot; wait 9.5; look";
+		HostRun second = new HostRun("tap Options; look; tap OptionsBack; " + play + poses + Retries(9) + "; look" + Retries(75), null, saves);
 		Assert.Contains("image Sound sound_off", second.Looks[0]);
 		Assert.Contains("image Music music_off", second.Looks[0]);
 		Assert.Contains("image Quality quality_on", second.Looks[0]);
@@ -21,7 +24,8 @@ public class ScreenTests
 		Assert.Contains("listener volume 0", second.Looks[0]);
 		Assert.DoesNotContain("Good boy", second.Output);
 		Assert.DoesNotContain("No more roller", second.Output);
-		Assert.Contains("Need helmet", second.Looks[1]);
+		Assert.Contains("Flying cactus", second.Looks[1]);
+		Assert.Contains("Need helmet", second.Looks[2]);
 		Assert.Equal(1, second.Count("Need helmet"));
 		Assert.Equal(1, second.Count("Zombie cactus"));
 	}
