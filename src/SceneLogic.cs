@@ -805,6 +805,19 @@ public class SceneLogic : MonoBehaviour {
 	}
 
 	private void moveCamera(){
+		// While dead the camera sways along its view axis instead, with the zoom values.
+		if(moveCamToLeftZoom){
+			animationCameraZoom -= speedAnimationCameraZoom;
+			if(animationCameraZoom <= maxAnimationCameraZoom*-1){
+				moveCamToLeftZoom = false;
+			}
+		}else{
+			animationCameraZoom += speedAnimationCameraZoom;
+			if(animationCameraZoom >= maxAnimationCameraZoom){
+				moveCamToLeftZoom = true;
+			}
+		}
+		transform.Translate(new Vector3(0.0f,0.0f,animationCameraZoom));
 	}
 
 	/// <summary>
