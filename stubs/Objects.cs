@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		public virtual string name { get; set; }
 
-		/// <summary>Copies a GameObject with its components and children; the copy is live.</summary>
+		/// <summary>Copies a GameObject with its components; the copy is live.</summary>
 		public static Object Instantiate(Object original)
 		{
 			GameObject source = (GameObject)original;
@@ -22,8 +22,6 @@ namespace UnityEngine
 				Component clone = (Component)c.MemberwiseClone();
 				clone.Attach(copy);
 			}
-			foreach (Transform child in source.transform.children.ToList())
-				((GameObject)Instantiate(child.gameObject)).transform.parent = copy.transform;
 			return copy;
 		}
 

@@ -12,7 +12,6 @@ namespace Facebook
 
 	public class FBResult
 	{
-		public string Text;
 	}
 
 	public static class FB
@@ -31,7 +30,7 @@ namespace Facebook
 		{
 			IsLoggedIn = true;
 			Console.WriteLine("Facebook: logged in");
-			callback(new FBResult { Text = "logged in" });
+			callback(new FBResult());
 		}
 
 		public static void Feed(string link = "", string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", string actionName = "", string actionLink = "")
