@@ -67,6 +67,9 @@ namespace UnityEngine
 
 		public static GameObject Find(string name) => live.Find(g => g.name == name);
 
+		/// <summary>The components of type T on every live object.</summary>
+		internal static IEnumerable<T> LiveComponents<T>() => live.SelectMany(g => g.components).OfType<T>();
+
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T c = new T();

@@ -77,13 +77,13 @@ namespace UnityEngine
 		const float Gravity = -9.81f;
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-		static List<Collider> Colliders() => GameObject.live.SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled).OrderBy(c => c.order).ToList();
+		static List<Collider> Colliders() => GameObject.LiveComponents<Collider>().Where(c => c.enabled).OrderBy(c => c.order).ToList();
 
 		internal static void Step(float seconds)
 		{
 			if (seconds == 0)
 				return;
-			foreach (Rigidbody body in GameObject.live.SelectMany(g => g.components).OfType<Rigidbody>().Where(b => !b.isKinematic).ToList())
+			foreach (Rigidbody body in GameObject.LiveComponents<Rigidbody>().Where(b => !b.isKinematic).ToList())
 			{
 				body.velocity.y += Gravity * seconds;
 				if (body.constraints.HasFlag(RigidbodyConstraints.FreezePositionX))
