@@ -54,7 +54,7 @@ public class ScreenTests
 	{
 		string[] taps = { "123 680", "597 540", "123 470", "597 680", "123 610", "360 610", "123 540", "360 470", "597 470", "360 540", "597 610", "123 400",
 			"360 400", "360 330", "597 330", "123 260", "360 260", "597 400", "123 330", "597 260", "123 190", "597 190", "360 190", "360 680" };
-		HostRun run = new HostRun(string.Concat(taps.Select(tap => "tap " + tap + "; ")), "gpgs_test");
+		HostRun run = new HostRun(string.Concat(taps.Select(tap => "tap " + tap + "; ")) + "key Escape; look", "gpgs_test");
 		string[] said = run.Output.Split('\n').SkipWhile(line => !line.StartsWith("Ads:")).Skip(1).Where(line => line != "").ToArray();
 		Assert.Equal(new[] {
 			"Play Games: signed in",
@@ -81,5 +81,7 @@ public class ScreenTests
 			"Play Games: game saved: Saved game",
 			"Play Games: saved games: Saved game (8 bytes)",
 			"Play Games: signed out" }, said);
+		// The back key quits on Android: the look after it never runs.
+		Assert.DoesNotContain("quality level", run.Output);
 	}
 }
