@@ -52,7 +52,7 @@ static class Program
 			case "swipe":
 				GameObject start = Find(words[1]);
 				if (start != null)
-					Touch(ScreenPoint(start), words[2] == "up" ? 50 : words[2] == "down" ? -50 : throw new FormatException());
+					Touch(ScreenPoint(start), words[2] == "up" ? 50 : words[2] == "down" ? -50 : throw new FormatException(), words.Length > 3 ? Find(words[3]) : null);
 				break;
 			case "key":
 				Input.keysDown.Add(Enum.Parse<KeyCode>(words[1]));
@@ -102,16 +102,23 @@ static class Program
 		}
 	}
 
-	/// <summary>A touch and a mouse click go down at start for one frame and lift the next, rise pixels higher.</summary>
-	static void Touch(Vector2 start, float rise)
+	/// <summary>A touch and a mouse click go down at start for one frame and lift the next, rise pixels higher;
+	/// while the touch is held, a second finger taps other, if given.</summary>
+	static void Touch(Vector2 start, float rise, GameObject other = null)
 	{
 		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = start } };
 		Input.mouseDown = true;
 		Input.mousePosition = start;
 		Player.RunFrame(Frame);
+		Input.mouseDown = false;
+		if (other != null)
+			foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
+			{
+				Input.touches = new[] { new Touch { fingerId = 1, phase = phase, position = ScreenPoint(other) } };
+				Player.RunFrame(Frame);
+			}
 		Vector2 end = new Vector2(start.x, start.y + rise);
 		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = end } };
-		Input.mouseDown = false;
 		Input.mousePosition = end;
 		Player.RunFrame(Frame);
 		Input.touches = new Touch[0];

@@ -1051,12 +1051,14 @@ public class SceneLogic : MonoBehaviour {
 						// hand is ignored until the first touch ends.
 						if(!desplLH){
 							desplRH = true;
+							fingerHand = t.fingerId;
 							posYRH = t.position.y;
 							timRH = Time.time;
 						}
 					}else if(hit.transform.tag == "leftHand"){
 						if(!desplRH){
 							desplLH = true;
+							fingerHand = t.fingerId;
 							posYLH = t.position.y;
 							timLH = Time.time;
 						}
@@ -1066,9 +1068,9 @@ public class SceneLogic : MonoBehaviour {
 						newPositionLeftFoot();
 					}
 				}
-			}else if(t.phase == TouchPhase.Ended){
-				// On release, the hand armed earlier is resolved first. Both times start at 0, and
-				// one touch resolves only one hand.
+			}else if(t.phase == TouchPhase.Ended && t.fingerId == fingerHand){
+				// Only the finger that armed a hand resolves it on release, the hand armed earlier
+				// first. Both times start at 0, and one touch resolves only one hand.
 				if(timRH < timLH){
 					if(desplRH){
 						desplRH = false;
@@ -1281,5 +1283,6 @@ public class SceneLogic : MonoBehaviour {
 	private float timRH,timLH;
 	private bool desplRH = false;
 	private bool desplLH = false;
+	private int fingerHand = -1;
 	private float difMinY = 3.0f;
 }

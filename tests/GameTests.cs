@@ -26,7 +26,7 @@ public class GameTests
 	[Fact]
 	public void TapsAndSwipesPoseTheLimbs()
 	{
-		HostRun run = new HostRun("wait 3.5; tap rightHand; look; tap rightHand; look; tap rightHand; look; tap rightHand; look; swipe leftHand down; look; swipe leftHand down; look; swipe leftHand up; look; tap rightFoot; look; tap rightFoot; look", "game");
+		HostRun run = new HostRun("wait 3.5; tap rightHand; look; tap rightHand; look; tap rightHand; look; tap rightHand; look; swipe leftHand down; look; swipe leftHand down; look; swipe leftHand up; look; tap rightFoot; look; tap rightFoot; look; swipe leftHand up leftFoot; look", "game");
 		string[] rightHand = { "Rect", "Down", "Rect", "Up" };
 		for (int i = 0; i < 4; i++)
 		{
@@ -42,6 +42,9 @@ public class GameTests
 		Assert.DoesNotContain("particles rightFootDown", run.Looks[7]);
 		Assert.Contains("renderer rightFootDown at", run.Looks[8]);
 		Assert.Contains("particles rightFootDown", run.Looks[8]);
+		// A second finger's tap on a foot while a hand is held does not resolve the hand's swipe.
+		Assert.Contains("renderer leftHandUp at", run.Looks[9]);
+		Assert.Contains("renderer leftFootRect at", run.Looks[9]);
 	}
 
 	[Fact]
