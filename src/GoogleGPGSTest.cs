@@ -7,8 +7,14 @@ public class GoogleGPGSTest : MonoBehaviour
 	public string achievementIdToBeUnlocked = "achievement_id_to_be_unlocked";
 	public string achievementIdToBeIncremented = "achievement_id_to_be_incremented";
 
-	private float _buttonWidth = (Mathf.Min(Screen.height, Screen.width) - 40) / 3.0f;
+	private float _buttonWidth;
 	private float _buttonHeight = 60;
+
+	void Start ()
+	{
+		// The screen may be read once the component runs, not while it is being constructed.
+		_buttonWidth = (Mathf.Min(Screen.height, Screen.width) - 40) / 3.0f;
+	}
 
 	void OnGUI () 
 	{
