@@ -371,8 +371,8 @@ public class SceneLogic : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A new sprite is created from the pose texture on every GUI call, so the wall preview always
-	/// shows the current pose; once advert is null after a death, the preview is hidden.
+	/// A new sprite is created from the pose texture whenever the pose changes, so the wall preview
+	/// always shows the current pose; once advert is null after a death, the preview is hidden.
 	/// </summary>
 	void OnGUI(){
 
@@ -382,7 +382,9 @@ public class SceneLogic : MonoBehaviour {
 			rect.x = 0.0f;
 			rect.y = 0.0f;
 			Vector2 pivot = advertsRecipient.GetComponent<Image>().rectTransform.pivot;
-			advertsRecipient.GetComponent<Image>().sprite = Sprite.Create(advert,rect,pivot);
+			if(advertsRecipient.GetComponent<Image>().sprite == null || advertsRecipient.GetComponent<Image>().sprite.texture != advert){
+				advertsRecipient.GetComponent<Image>().sprite = Sprite.Create(advert,rect,pivot);
+			}
 		}else{
 			advertsRecipient.GetComponent<Image>().enabled = false;
 		}
