@@ -588,7 +588,9 @@ public class SceneLogic : MonoBehaviour {
 			rightHandUp.GetComponent<BoxCollider>().enabled = false;
 			rightHandRect.GetComponent<BoxCollider>().enabled = false;
 			rightHandDown.GetComponent<BoxCollider>().enabled = false;
-			rightHandDown.AddComponent<SphereCollider>();
+			if(a == 2){
+				rightHandDown.AddComponent<SphereCollider>();
+			}
 		}
 		//LEFT
 		if(b == 0){
@@ -605,7 +607,9 @@ public class SceneLogic : MonoBehaviour {
 			leftHandUp.GetComponent<BoxCollider>().enabled = false;
 			leftHandRect.GetComponent<BoxCollider>().enabled = false;
 			leftHandDown.GetComponent<BoxCollider>().enabled = false;
-			leftHandDown.AddComponent<SphereCollider>();
+			if(b == 2){
+				leftHandDown.AddComponent<SphereCollider>();
+			}
 		}
 		//RIGHTFOOT
 		if(c == 0){
@@ -615,7 +619,9 @@ public class SceneLogic : MonoBehaviour {
 		}else{
 			rightFootRect.GetComponent<BoxCollider>().enabled = false;
 			rightFootDown.GetComponent<BoxCollider>().enabled = false;
-			rightFootDown.AddComponent<SphereCollider>();
+			if(c == 1){
+				rightFootDown.AddComponent<SphereCollider>();
+			}
 		}
 		//LEFTFOOT
 		if(d == 0){
@@ -625,7 +631,9 @@ public class SceneLogic : MonoBehaviour {
 		}else{
 			leftFootRect.GetComponent<BoxCollider>().enabled = false;
 			leftFootDown.GetComponent<BoxCollider>().enabled = false;
-			leftFootDown.AddComponent<SphereCollider>();
+			if(d == 1){
+				leftFootDown.AddComponent<SphereCollider>();
+			}
 		}
 
 		// The cactus gets its own rigidbody here, locked on X and Z, so it can only move up and
