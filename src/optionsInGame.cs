@@ -155,8 +155,7 @@ public class optionsInGame : MonoBehaviour {
 	Boton de SUBMENU(exit y not exit)
 	*/
 	public void exit(){
-		// Shows the sub-menu's tagged Images and Buttons, but every Text under the canvas is
-		// enabled whatever its tag.
+		// Shows the sub-menu's tagged Images, Texts and Buttons, the ones notExit hides.
 		GameObject canvasOptions = controlGame.getPrincipal().GetComponent<SceneLogic>().canvasOptions;
 
 		//Reactivar las imagenes
@@ -172,7 +171,9 @@ public class optionsInGame : MonoBehaviour {
 		Text[] texts = canvasOptions.GetComponentsInChildren<Text>();
 		foreach(Text txt in texts){
 			Debug.Log(txt.text);
-			txt.enabled=true;
+			if(txt.tag=="subMenu"){
+				txt.enabled=true;
+			}
 		}
 		//Reactivar los botones
 		Button[] buttons = canvasOptions.GetComponentsInChildren<Button>();
