@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Slides in from 350 units left, overshoots its start by up to marge, then eases back at half
+/// Slides in from 350 units left, overshoots its start by more than marge, then eases back at half
 /// speed.
 /// </summary>
 public class buton1 : MonoBehaviour {
@@ -28,7 +28,7 @@ public class buton1 : MonoBehaviour {
 		}
 		if(!up){
 			transform.Translate(speed*Time.deltaTime,0,0);
-			if(transform.position.x+marge>pos.x){
+			if(transform.position.x-marge>pos.x){
 				up=true;
 			}
 		}else{

@@ -28,7 +28,7 @@ public class buton4 : MonoBehaviour {
 		if(!stop){
 			if(!up){
 				transform.Translate(speed*Time.deltaTime,0,0);
-				if(transform.position.x+marge>pos.x){
+				if(transform.position.x-marge>pos.x){
 					up=true;
 				}
 			}else{
