@@ -474,8 +474,7 @@ public class ControlGame : MonoBehaviour {
 	/// </summary>
 	public void goToTwitter(){
 
-		bool tA = TwitterBridge.isTweeterAvailable();
-		if (tA) {
+		if (TwitterBridge.isTweeterAvailable()) {
 			TwitterBridge.showTwitterFeed("Have you ever seen a cactus on skates?  http://games.example/rollercactus/");
 		} else 
 		{
@@ -492,8 +491,7 @@ public class ControlGame : MonoBehaviour {
 	/// opened.
 	/// </summary>
 	public void scoreTwitter(){
-		bool tA = TwitterBridge.isTweeterAvailable();
-		if (tA) {
+		if (TwitterBridge.isTweeterAvailable()) {
 			TwitterBridge.showTwitterFeed("I’ve scored "  + ((int)score) +  " in Roller Cactus 3D before dismembering him. Beat it if you can! http://games.example/rollercactus/");
 		} else 
 		{

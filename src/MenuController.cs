@@ -163,10 +163,8 @@ public class MenuController : MonoBehaviour
 			controlGame.activeMedalGoodBoy();
 			
 			Debug.Log("Good boy");
-			string aux = string.Empty;
 			if(controlGame.getLoged()){
-				aux = "ACHIEVEMENT_ID_PLACEHOLDER";
-				GoogleGPGS.Instance ().UnlockAchievement(aux);
+				GoogleGPGS.Instance ().UnlockAchievement("ACHIEVEMENT_ID_PLACEHOLDER");
 			}
 		}
 
@@ -243,11 +241,7 @@ public class MenuController : MonoBehaviour
 
 	public void goToRanking()
 	{
-		String idLeaderboard = string.Empty;
-		
-		idLeaderboard = "LEADERBOARD_ID_SCORE";
-		
-		GoogleGPGS.Instance ().ShowLeaderboard(idLeaderboard);
+		GoogleGPGS.Instance ().ShowLeaderboard("LEADERBOARD_ID_SCORE");
 
 	}
 

@@ -336,10 +336,8 @@ public class SceneLogic : MonoBehaviour {
 			if(controlGame.getGamePlays() >= 25){
 				controlGame.activeMedalNeedHelmet();
 				Debug.Log("Need helmet");
-				string id5 = string.Empty;
 				if(controlGame.getLoged()){
-					id5 = "ACHIEVEMENT_ID_NEED_HELMET";
-					GoogleGPGS.Instance().UnlockAchievement(id5);
+					GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_NEED_HELMET");
 				}
 			}else{
 				controlGame.addGamePlay();
@@ -560,10 +558,8 @@ public class SceneLogic : MonoBehaviour {
 						}else{
 							controlGame.activeMedalFlyngCactus();
 							Debug.Log("Flying cactusr");
-							string id10 = string.Empty;
 							if(controlGame.getLoged()){
-								id10 = "ACHIEVEMENT_ID_FLYING_CACTUS";
-								GoogleGPGS.Instance().UnlockAchievement(id10);
+								GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_FLYING_CACTUS");
 							}
 						}
 					}else if(figuras[i][0] == a && figuras[i][1] == b && figuras[i][2] == c && figuras[i][3] == d){
@@ -687,7 +683,6 @@ public class SceneLogic : MonoBehaviour {
 			if(timeTouch < Time.time){
 				timeTouch = Time.time + timeTouchRespawn;
 				RaycastHit hit;
-				hit = new RaycastHit();
 				Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
 				if(Physics.Raycast(ray1,out hit,100.0f)){
 					if(hit.transform.tag == "cactus"){
@@ -721,10 +716,8 @@ public class SceneLogic : MonoBehaviour {
 						if(!controlGame.getMedalJumpingCactus()){
 							controlGame.activeMedalJumpingCactus();
 							Debug.Log("Jumping cactus");
-							string id10 = string.Empty;
 							if(controlGame.getLoged()){
-								id10 = "ACHIEVEMENT_ID_JUMPING_CACTUS";
-								GoogleGPGS.Instance().UnlockAchievement(id10);
+								GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_JUMPING_CACTUS");
 							}
 						}
 						cactualityes++;
@@ -805,10 +798,8 @@ public class SceneLogic : MonoBehaviour {
 			if(!controlGame.getMedalPickle()){
 				controlGame.activeMedalPickle();
 				Debug.Log("Its a pickle!");
-				string id10 = string.Empty;
 				if(controlGame.getLoged()){
-					id10 = "ACHIEVEMENT_ID_PICKLE";
-					GoogleGPGS.Instance().UnlockAchievement(id10);
+					GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_PICKLE");
 				}
 			}
 		}
@@ -836,7 +827,6 @@ public class SceneLogic : MonoBehaviour {
 	/// the achievements unlocked here are included.
 	/// </summary>
 	public void finalyDead(){
-		string id4 = string.Empty;
 		controlGame.setScore(score);
 		if(controlGame.getLoged()){
 			GoogleGPGS.Instance().SubmitScore("LEADERBOARD_ID_SCORE",controlGame.getScore());
@@ -845,8 +835,7 @@ public class SceneLogic : MonoBehaviour {
 			controlGame.activeMedalNoMoreRoller();
 			Debug.Log("No more roller");
 			if(controlGame.getLoged()){
-				id4 = "ACHIEVEMENT_ID_NO_MORE_ROLLER";
-				GoogleGPGS.Instance().UnlockAchievement(id4);
+				GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_NO_MORE_ROLLER");
 			}
 		}
 		// The score thresholds are checked one after another, so one run over 100000 unlocks
@@ -855,40 +844,35 @@ public class SceneLogic : MonoBehaviour {
 			controlGame.activeMedalDiploma();
 			Debug.Log("Diploma");
 			if(controlGame.getLoged()){
-				id4 = "ACHIEVEMENT_ID_DIPLOMA";
-				GoogleGPGS.Instance().UnlockAchievement(id4);
+				GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_DIPLOMA");
 			}
 		}
 		if(!controlGame.getMedalBronceRoller() && score > 10000.0f){
 			controlGame.activeMedalBronceRoller();
 			Debug.Log("Bronce roller");
 			if(controlGame.getLoged()){
-				id4 = "ACHIEVEMENT_ID_BRONZE_ROLLER";
-				GoogleGPGS.Instance().UnlockAchievement(id4);
+				GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_BRONZE_ROLLER");
 			}
 		}
 		if(!controlGame.getMedalSilverRoller() && score > 50000.0f){
 			controlGame.activeMedalSilverRoller();
 			Debug.Log("Silver roller");
 			if(controlGame.getLoged()){
-				id4 = "ACHIEVEMENT_ID_SILVER_ROLLER";
-				GoogleGPGS.Instance().UnlockAchievement(id4);
+				GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_SILVER_ROLLER");
 			}
 		}
 		if(!controlGame.getMedalGoldenRoller() && score > 100000.0f){
 			controlGame.activeMedalGoldenRoller();
 			Debug.Log("Golden roller");
 			if(controlGame.getLoged()){
-				id4 = "ACHIEVEMENT_ID_GOLDEN_ROLLER";
-				GoogleGPGS.Instance().UnlockAchievement(id4);
+				GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_GOLDEN_ROLLER");
 			}
 		}
 		if(!controlGame.getMedalMasterRoller() && score > 500000.0f){
 			controlGame.activeMedalMasterRoller();
 			Debug.Log("Master roller");
 			if(controlGame.getLoged()){
-				id4 = "ACHIEVEMENT_ID_MASTER_ROLLER";
-				GoogleGPGS.Instance().UnlockAchievement(id4);
+				GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_MASTER_ROLLER");
 			}
 		}
 		// Deaths are counted the same way, up to 100, which unlocks the zombie achievement.
@@ -897,8 +881,7 @@ public class SceneLogic : MonoBehaviour {
 				controlGame.activeMedalZombie();
 				Debug.Log("Zombie cactus");
 				if(controlGame.getLoged()){
-					id4 = "ACHIEVEMENT_ID_ZOMBIE_CACTUS";
-					GoogleGPGS.Instance().UnlockAchievement(id4);
+					GoogleGPGS.Instance().UnlockAchievement("ACHIEVEMENT_ID_ZOMBIE_CACTUS");
 				}
 			}else{
 				controlGame.addDead();
@@ -1053,7 +1036,6 @@ public class SceneLogic : MonoBehaviour {
 		foreach(Touch t in Input.touches){
 			if(t.phase == TouchPhase.Began){
 				RaycastHit hit;
-				hit = new RaycastHit();
 				Ray ray1 = Camera.main.ScreenPointToRay(t.position);
 				if(Physics.Raycast(ray1,out hit,50.0f)){
 					if(hit.transform.tag == "rightHand"){

@@ -235,9 +235,7 @@ public class optionsInGame : MonoBehaviour {
 	}
 
 	public void submitScore(){
-		string leaderbordID = string.Empty;
-		leaderbordID = "LEADERBOARD_ID_SCORE";
-		GoogleGPGS.Instance().ShowLeaderboard(leaderbordID);
+		GoogleGPGS.Instance().ShowLeaderboard("LEADERBOARD_ID_SCORE");
 	}
 	/*/////////////////////////////////////
 	Activar/Descativar 
