@@ -225,7 +225,6 @@ public class optionsInGame : MonoBehaviour {
 	public void goToFacebook(){
 		// The public score flag is on only during the Facebook call and is cleared afterwards.
 		controlGame.setPublicScore(true);
-		controlGame.setPublicScore(true);
 		controlGame.goToFacebook();
         controlGame.setPublicScore(false);
 	}
