@@ -792,7 +792,7 @@ public class SceneLogic : MonoBehaviour {
 				gameObj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 				gameObj.GetComponent<Rigidbody>().AddForceAtPosition(forceDirection*forceImpulse,forceLocation,ForceMode.Impulse);
 			}else{
-				gameObj.GetComponent<Rigidbody>().AddForce(new Vector3(0.0f,0.0f,0.0f),ForceMode.Impulse);
+				gameObj.GetComponent<Rigidbody>().AddForce(Vector3.zero,ForceMode.Impulse);
 			}
 		}else{
 			if(!controlGame.getMedalPickle()){

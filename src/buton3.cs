@@ -15,7 +15,7 @@ public class buton3 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		pos = transform.position;
-		transform.Translate(200,-0,0);
+		transform.Translate(200,0,0);
 	}
 	
 	// Update is called once per frame
