@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>Jobs 8 to 15: a run in the game scene, and the rules it rests on.</summary>
+/// <summary>A run in the game scene, and the rules it rests on.</summary>
 public class GameTests
 {
 	/// <summary>Plays the first wall with the pose as it stands (a crash) up to the dead screen.</summary>

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Jobs 1 to 7: the main menu.</summary>
+/// <summary>The main menu.</summary>
 public class MenuTests
 {
 	[Fact]

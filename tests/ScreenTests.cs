@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>Jobs 16 to 18: saved progress, the options scene and the Play Games test screen.</summary>
+/// <summary>Saved progress, the options scene and the Play Games test screen.</summary>
 public class ScreenTests
 {
 	[Fact]
